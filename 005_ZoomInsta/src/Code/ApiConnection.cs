@@ -6,19 +6,24 @@ namespace ZoomInsta.Code
     public class ApiConnection
     {
         /// <summary>
+        /// The site's address, ending in a slash; the host may point it elsewhere.
+        /// </summary>
+        public static string BaseAddress { get; set; } = "https://www.instadp.com/";
+
+        /// <summary>
         /// Each call blocks until the whole page is downloaded and throws WebException on network
         /// or HTTP errors.
         /// </summary>
         public static string GetProfilePhoto(string userName)
         {
             var webClient = new WebClient { Encoding = Encoding.UTF8 };
-            return webClient.DownloadString("https://www.instadp.com/fullsize/" + userName);
+            return webClient.DownloadString(BaseAddress + "fullsize/" + userName);
         }
 
         public static string GetStories(string userName)
         {
             var webClient = new WebClient { Encoding = Encoding.UTF8 };
-            return webClient.DownloadString("https://www.instadp.com/stories/" + userName);
+            return webClient.DownloadString(BaseAddress + "stories/" + userName);
         }
 
         /// <summary>
@@ -28,7 +33,7 @@ namespace ZoomInsta.Code
         public static string GetHighlights(string id)
         {
             var webClient = new WebClient { Encoding = Encoding.UTF8 };
-            return webClient.DownloadString("https://www.instadp.com/" + id);
+            return webClient.DownloadString(BaseAddress + id);
         }
     }
 }
