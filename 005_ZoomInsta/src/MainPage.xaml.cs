@@ -159,6 +159,10 @@ namespace ZoomInsta
                     });
                 }
 
+                // A private account has no lists to count.
+                if (User.isPrivateUser)
+                    throw new ZoomInstaException(ExceptionType.UserIsPrivate);
+
                 // Reached after a fetch or with cached stories; the story page opens only when at
                 // least one of the two lists has items.
                 if (User.Stories.Count == 0 && User.Highlights.Count == 0)
