@@ -35,6 +35,12 @@ namespace Java.Vm
     [JavaClass("java/lang/Object")]
     public class JObject
     {
+        /// <summary>A Java object of the class that its C# type is the body of.</summary>
+        public JObject()
+        {
+            Class = JavaVM.FindClass(GetType().GetCustomAttribute<JavaClassAttribute>().Name);
+        }
+
         public JavaClass Class { get; internal set; }
         internal Java.Lang.Object Peer { get; set; }
 
@@ -154,21 +160,18 @@ namespace Java.Vm
             return javaClass;
         }
 
+        /// <summary>The class path: the assemblies beside the program that are built on this runtime.</summary>
         static IEnumerable<Assembly> Assemblies()
         {
-            var seen = new Dictionary<string, Assembly>();
-            var pending = new Stack<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
-            while (pending.Count > 0)
+            var runtime = typeof(JObject).Assembly;
+            foreach (var file in System.IO.Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
             {
-                var assembly = pending.Pop();
-                if (assembly.IsDynamic || seen.ContainsKey(assembly.FullName))
-                    continue;
-                seen[assembly.FullName] = assembly;
-                foreach (var reference in assembly.GetReferencedAssemblies())
-                    if (!seen.ContainsKey(reference.FullName) && !reference.Name.StartsWith("System") && !reference.Name.StartsWith("Microsoft"))
-                        try { pending.Push(Assembly.Load(reference)); } catch (Exception) { }
+                Assembly assembly;
+                try { assembly = Assembly.LoadFrom(file); }
+                catch (Exception) { continue; }
+                if (assembly == runtime || assembly.GetReferencedAssemblies().Any(r => r.Name == runtime.GetName().Name))
+                    yield return assembly;
             }
-            return seen.Values.Where(a => !a.GetName().Name.StartsWith("System") && !a.GetName().Name.StartsWith("Microsoft"));
         }
 
         /// <summary>
