@@ -136,7 +136,7 @@ namespace Java.Vm
                 var body = types.FirstOrDefault(t => t.GetCustomAttribute<JavaClassAttribute>()?.Name == name);
                 if (body != null)
                     return Define(name, body, body.GetCustomAttribute<JavaClassAttribute>().Interfaces);
-                var binding = types.FirstOrDefault(t => t.GetCustomAttribute<RegisterAttribute>(false)?.Name == name)
+                var binding = types.Where(t => t.GetCustomAttribute<RegisterAttribute>(false)?.Name == name).OrderBy(t => !t.IsInterface).FirstOrDefault()
                     ?? throw new Java.Lang.Throwable($"java.lang.NoClassDefFoundError: {name}");
                 var interfaces = binding.GetInterfaces().Select(i => i.GetCustomAttribute<RegisterAttribute>()?.Name).Where(n => n != null);
                 var bound = Define(name, null, interfaces.ToArray());
