@@ -73,6 +73,7 @@ namespace Java.Vm
         static readonly Dictionary<IntPtr, object> refs = new Dictionary<IntPtr, object>();
         static readonly Dictionary<string, JavaClass> classes = new Dictionary<string, JavaClass>();
         static readonly List<string> methodIds = new List<string> { null };
+        static List<Type> classPath;
         static long next = 0x1000;
 
         public static IntPtr NewRef(object target)
@@ -132,7 +133,7 @@ namespace Java.Vm
             {
                 if (classes.TryGetValue(name, out var known))
                     return known;
-                var types = Assemblies().SelectMany(a => a.GetTypes()).ToList();
+                var types = classPath ??= Assemblies().SelectMany(a => a.GetTypes()).ToList();
                 var body = types.FirstOrDefault(t => t.GetCustomAttribute<JavaClassAttribute>()?.Name == name);
                 if (body != null)
                     return Define(name, body, body.GetCustomAttribute<JavaClassAttribute>().Interfaces);

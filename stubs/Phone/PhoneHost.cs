@@ -17,7 +17,6 @@ namespace Phone
 {
     public class PhoneHost
     {
-        static PhoneHost current;
         static readonly object alertSubscriber = new object();
 
         readonly MainThreadContext main = new MainThreadContext();
@@ -40,7 +39,6 @@ namespace Phone
         /// <param name="storage">The folder that stands for the phone's storage.</param>
         public PhoneHost(string storage)
         {
-            current = this;
             SynchronizationContext.SetSynchronizationContext(main);
             Device.PlatformServices = new PlatformServices(main);
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(new SystemResources());

@@ -65,7 +65,8 @@ namespace Phone
 
     class PlatformServices : IPlatformServices
     {
-        static readonly HttpClient http = new HttpClient();
+        /// <summary>The phone's one HTTP client, which its services share.</summary>
+        internal static readonly HttpClient Http = new HttpClient();
         readonly MainThreadContext main;
 
         public PlatformServices(MainThreadContext main) { this.main = main; }
@@ -82,7 +83,7 @@ namespace Phone
         public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) =>
             size switch { NamedSize.Micro => 10, NamedSize.Small => 12, NamedSize.Large => 22, _ => 16 };
         public Color GetNamedColor(string name) => Color.Default;
-        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => http.GetStreamAsync(uri, cancellationToken);
+        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => Http.GetStreamAsync(uri, cancellationToken);
         public IIsolatedStorageFile GetUserStoreForApplication() => new AppStorage();
         public void OpenUriAction(Uri uri) => Console.WriteLine($"OPEN {uri}");
         public void QuitApplication() { }

@@ -3,7 +3,6 @@
 // only says that an ad was shown).
 using System;
 using System.IO;
-using System.Net.Http;
 using Xamarin.Forms;
 using ZoomInsta.Services;
 
@@ -28,7 +27,6 @@ namespace Phone
     /// <summary>Saves into a ZOOM-INSTA folder under the storage folder.</summary>
     class SaveService : SavePhotoService
     {
-        static readonly HttpClient http = new HttpClient();
         readonly string storage;
 
         public SaveService(string storage) { this.storage = storage; }
@@ -43,7 +41,7 @@ namespace Phone
         {
             try
             {
-                byte[] bytes = http.GetByteArrayAsync(url).GetAwaiter().GetResult();
+                byte[] bytes = PlatformServices.Http.GetByteArrayAsync(url).GetAwaiter().GetResult();
                 string folder = Directory.CreateDirectory(Path.Combine(storage, "ZOOM-INSTA")).FullName;
                 string path = Path.Combine(folder, $"{name}_{DateTime.Now:yyyyMMdd_HHmmssfff}{extension}");
                 File.WriteAllBytes(path, bytes);
@@ -60,7 +58,6 @@ namespace Phone
     /// <summary>The photo viewer: fetches each photo, and its action button is the close command.</summary>
     class PhotoViewer : IPhotoBrowser
     {
-        static readonly HttpClient http = new HttpClient();
         public PhotoBrowser Shown { get; private set; }
 
         public void Show(PhotoBrowser photoBrowser)
@@ -70,7 +67,7 @@ namespace Phone
             {
                 try
                 {
-                    int size = http.GetByteArrayAsync(photo.URL).GetAwaiter().GetResult().Length;
+                    int size = PlatformServices.Http.GetByteArrayAsync(photo.URL).GetAwaiter().GetResult().Length;
                     Console.WriteLine($"PHOTO {photo.URL} \"{photo.Title}\" ({size} bytes)");
                 }
                 catch (Exception ex)

@@ -45,6 +45,7 @@ namespace Site
 
         readonly HttpListener listener = new HttpListener();
         readonly Dictionary<string, Account> accounts;
+        readonly HashSet<string> mediaFiles;
 
         public string BaseAddress { get; }
 
@@ -53,6 +54,7 @@ namespace Site
             var options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true };
             accounts = JsonSerializer.Deserialize<List<Account>>(File.ReadAllText(dataFile), options)
                 .ToDictionary(a => a.Name, StringComparer.OrdinalIgnoreCase);
+            mediaFiles = accounts.Values.SelectMany(MediaFiles).ToHashSet();
             BaseAddress = $"http://127.0.0.1:{port}/";
             listener.Prefixes.Add(BaseAddress);
             listener.Start();
@@ -80,7 +82,7 @@ namespace Site
                 accounts.TryGetValue(parts[1], out account);
             byte[] body = null;
 
-            if (parts[0] == "media" && parts.Length == 2 && accounts.Values.Any(a => MediaFiles(a).Contains(parts[1])))
+            if (parts[0] == "media" && parts.Length == 2 && mediaFiles.Contains(parts[1]))
                 body = new byte[PlaceholderSize];
             else if (account == null)
                 body = null;
