@@ -239,13 +239,12 @@ namespace ZoomInsta
 
             try
             {
-                // downloadPhotoAsync is not awaited, so success or permission messages come from
-                // the service, and this catch only sees errors thrown before it returns.
+                // Success or permission messages come from the service; a failed download or save
+                // reaches this catch.
                 await Task.Run(async () =>
                 {
-                    DependencyService.Get<SavePhotoService>().downloadPhotoAsync(User.HDProfilePictureUrl,
+                    await DependencyService.Get<SavePhotoService>().downloadPhotoAsync(User.HDProfilePictureUrl,
                         User.Username, Strings.Resource.SavedWithSuccessful, Strings.Resource.PermissionError);
-                    await Task.Delay(50);
                 });
             }
             catch(Exception ex)
@@ -253,8 +252,7 @@ namespace ZoomInsta
                 DependencyService.Get<IMessage>().LongAlert(Strings.Resource.ErrorTitle);
             }
 
-            // The button is restored once the call returns, which may be before the download
-            // finishes.
+            // The button is restored once the download has finished or failed.
             btn_SavePhoto.Text = Strings.Resource.SavePhoto;
             btn_SavePhoto.IsEnabled = true;
         }

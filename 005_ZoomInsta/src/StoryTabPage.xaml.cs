@@ -85,6 +85,9 @@ namespace ZoomInsta
                 return;
             }
 
+            // A panel centered for an earlier empty list lays its tiles out from the top again.
+            contentFlexLayout.VerticalOptions = LayoutOptions.Fill;
+
             foreach (var item in stories)
             {
                 // The header is set only when at least one story exists, so an empty list leaves
@@ -241,13 +244,12 @@ namespace ZoomInsta
 
         async Task SavePhoto(string url, string username)
         {
-            // The download call runs on a worker thread; the short delay keeps this task alive for
-            // about 50 ms before the button text changes to Saved.
+            // The download runs on a worker thread and is awaited, so the button shows Saved only
+            // after the file is saved, and a failure reaches the button's catch.
             await Task.Run(async () =>
             {
-                DependencyService.Get<SavePhotoService>()
+                await DependencyService.Get<SavePhotoService>()
                 .downloadPhotoAsync(url, username, Strings.Resource.PhotoSavedMessage, Strings.Resource.PermissionError);
-                await Task.Delay(50);
             });
         }
 
@@ -255,9 +257,8 @@ namespace ZoomInsta
         {
             await Task.Run(async () =>
             {
-                DependencyService.Get<SavePhotoService>()
+                await DependencyService.Get<SavePhotoService>()
                 .downloadVideoAsync(url, username, Strings.Resource.VideoSavedMessage, Strings.Resource.PermissionError);
-                await Task.Delay(50);
             });
         }
 

@@ -3,6 +3,7 @@
 // only says that an ad was shown).
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using ZoomInsta.Services;
 
@@ -31,27 +32,29 @@ namespace Phone
 
         public SaveService(string storage) { this.storage = storage; }
 
-        public void downloadPhotoAsync(string pUrl, string pName, string successMessage, string errMessage) =>
+        public Task downloadPhotoAsync(string pUrl, string pName, string successMessage, string errMessage) =>
             Download(pUrl, pName, ".jpg", successMessage, errMessage);
 
-        public void downloadVideoAsync(string pUrl, string pName, string successMessage, string errMessage) =>
+        public Task downloadVideoAsync(string pUrl, string pName, string successMessage, string errMessage) =>
             Download(pUrl, pName, ".mp4", successMessage, errMessage);
 
-        void Download(string url, string name, string extension, string successMessage, string errMessage)
+        /// <summary>A storage folder that can't be written is the phone's refused permission.</summary>
+        async Task Download(string url, string name, string extension, string successMessage, string errMessage)
         {
+            byte[] bytes = await PlatformServices.Http.GetByteArrayAsync(url);
             try
             {
-                byte[] bytes = PlatformServices.Http.GetByteArrayAsync(url).GetAwaiter().GetResult();
                 string folder = Directory.CreateDirectory(Path.Combine(storage, "ZOOM-INSTA")).FullName;
                 string path = Path.Combine(folder, $"{name}_{DateTime.Now:yyyyMMdd_HHmmssfff}{extension}");
                 File.WriteAllBytes(path, bytes);
                 Console.WriteLine($"SAVED {path} ({bytes.Length} bytes)");
-                DependencyService.Get<IMessage>().LongAlert(successMessage);
             }
-            catch (Exception)
+            catch (UnauthorizedAccessException)
             {
                 DependencyService.Get<IMessage>().LongAlert(errMessage);
+                throw;
             }
+            DependencyService.Get<IMessage>().LongAlert(successMessage);
         }
     }
 

@@ -125,6 +125,10 @@ namespace ZoomInsta.Tests
             var save = Do("tap " + (int.Parse(Item("ocean2.jpg")) + 1));
             Assert.Matches(@"SAVED .*oceanview_.*\.mp4 \(1024 bytes\)\s+TOAST Video saved", save);
             Assert.Contains("Button \"Saved!\" (disabled)", save);
+            site.Dispose();
+            save = Do("tap " + (int.Parse(Item("ocean1.jpg")) + 1));
+            Assert.Contains("TOAST Error", save);
+            Assert.Contains("Button \"Download\" (tap)", save);
             output = Do("tap " + Item("ocean2.jpg"));
             Assert.Contains("== VideoBrowserPage ==", output);
             Assert.Contains("WebView myWebView " + site.BaseAddress + "media/ocean2.mp4", output);
@@ -173,7 +177,7 @@ namespace ZoomInsta.Tests
             Open("smallpic", "btn_Buyut");
             site.Dispose();
             var output = Do("tap " + Item("btn_SavePhoto"));
-            Assert.Contains("TOAST The permission has been denied", output);
+            Assert.Contains("TOAST Error", output);
             Assert.DoesNotContain("SAVED", output);
         }
     }

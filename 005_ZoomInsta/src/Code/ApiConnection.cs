@@ -16,14 +16,14 @@ namespace ZoomInsta.Code
         /// </summary>
         public static string GetProfilePhoto(string userName)
         {
-            var webClient = new WebClient { Encoding = Encoding.UTF8 };
-            return webClient.DownloadString(BaseAddress + "fullsize/" + userName);
+            using (var webClient = new WebClient { Encoding = Encoding.UTF8 })
+                return webClient.DownloadString(BaseAddress + "fullsize/" + userName);
         }
 
         public static string GetStories(string userName)
         {
-            var webClient = new WebClient { Encoding = Encoding.UTF8 };
-            return webClient.DownloadString(BaseAddress + "stories/" + userName);
+            using (var webClient = new WebClient { Encoding = Encoding.UTF8 })
+                return webClient.DownloadString(BaseAddress + "stories/" + userName);
         }
 
         /// <summary>
@@ -32,8 +32,8 @@ namespace ZoomInsta.Code
         /// </summary>
         public static string GetHighlights(string id)
         {
-            var webClient = new WebClient { Encoding = Encoding.UTF8 };
-            return webClient.DownloadString(BaseAddress + id);
+            using (var webClient = new WebClient { Encoding = Encoding.UTF8 })
+                return webClient.DownloadString(BaseAddress + id);
         }
     }
 }

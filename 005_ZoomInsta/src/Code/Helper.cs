@@ -126,18 +126,21 @@ namespace ZoomInsta.Code
                     Story story = new Story();
                     var mediaSrc = document.DocumentNode.SelectSingleNode($"/html/body/article/div/section[2]/ul[{ulIndex}]/li[{i}]/div/video");
                     // Image items only get DisplayedUrl; video items get the poster as
-                    // DisplayedUrl and the source address as MediaUrl.
+                    // DisplayedUrl and the source address as MediaUrl. An item without them is
+                    // skipped, and the items after it are still read.
                     if (mediaSrc == null)
                     {
                         mediaSrc = document.DocumentNode.SelectSingleNode($"/html/body/article/div/section[2]/ul[{ulIndex}]/li[{i}]/div/img");
-                        story.DisplayedUrl = mediaSrc.Attributes["src"].Value;
+                        story.DisplayedUrl = mediaSrc?.Attributes["src"]?.Value;
                     }
                     else
                     {
-                        story.DisplayedUrl = mediaSrc.Attributes["poster"].Value;
-                        story.MediaUrl = mediaSrc.SelectSingleNode("source").Attributes["src"].Value;
+                        story.DisplayedUrl = mediaSrc.Attributes["poster"]?.Value;
+                        story.MediaUrl = mediaSrc.SelectSingleNode("source")?.Attributes["src"]?.Value;
+                        if (story.MediaUrl == null) continue;
                     }
-                    stories.Add(story);
+                    if (story.DisplayedUrl != null)
+                        stories.Add(story);
                 }
             }
             catch(Exception ex) { }

@@ -1,11 +1,14 @@
+using System.Threading.Tasks;
+
 namespace ZoomInsta.Services
 {
     /// <summary>
-    /// Platform service that saves media, reporting one of the two given messages.
+    /// Platform service that saves media, reporting one of the two given messages; the task
+    /// ends when the file is saved and faults when the download or the save fails.
     /// </summary>
     public interface SavePhotoService
     {
-        void downloadPhotoAsync(string pUrl, string pName, string successMessage, string errMessage);
-        void downloadVideoAsync(string pUrl, string pName, string successMessage, string errMessage);
+        Task downloadPhotoAsync(string pUrl, string pName, string successMessage, string errMessage);
+        Task downloadVideoAsync(string pUrl, string pName, string successMessage, string errMessage);
     }
 }
