@@ -20,11 +20,11 @@ namespace ZoomInsta
 
         private string username;
 
-        public StoryTabPage(List<Story> stories, List<Highlights> highlight, string username)
+        public StoryTabPage(List<Story> stories, List<Highlights> highlights, string username)
         {
             InitializeComponent();
             this.stories = stories;
-            highlightsInfoList = highlight;
+            highlightsInfoList = highlights;
             this.username = username;
 
             FillStoryPageList(this.stories, Code.MediaType.Story);
@@ -266,12 +266,12 @@ namespace ZoomInsta
         /// Get user story list by highlights id
         /// </summary>
         /// <param name="currentHighligtsId">Current highlights id</param>
-        async Task GetStoryListByHighligtId(string currentHighligtsId, object _object, EventArgs e)
+        async Task GetStoryListByHighligtId(string currentHighligtsId, object sender, EventArgs e)
         {
             // Looks up the cached highlight entry; a story list already fetched for it is reused
             // instead of loading it again.
-            Highlights storyList = highlightsInfoList.FirstOrDefault(x => x.Id == currentHighligtsId);
-            bool isStoryListFilled = storyList?.StoryList?.Count > 0 ? true : false;
+            Highlights highlight = highlightsInfoList.FirstOrDefault(x => x.Id == currentHighligtsId);
+            bool isStoryListFilled = highlight?.StoryList?.Count > 0 ? true : false;
 
             // Nothing happens when the same highlight is tapped again and its stories are already
             // loaded, so repeated taps keep the current content and scroll state.
@@ -293,14 +293,14 @@ namespace ZoomInsta
 
                     // The fetched list is stored on the highlight entry so that a later tap on
                     // this highlight takes the cached branch below.
-                    storyList.StoryList = highligtStoryList;
+                    highlight.StoryList = highligtStoryList;
 
                     if (highligtStoryList != null)
                         FillStoryPageList(highligtStoryList, MediaType.Highlights);
                 }
                 else
                 {
-                    FillStoryPageList(storyList.StoryList, MediaType.Highlights);
+                    FillStoryPageList(highlight.StoryList, MediaType.Highlights);
                 }
 
                 try
@@ -308,7 +308,7 @@ namespace ZoomInsta
                     // Only one top item carries the active color: every highlighted item is reset
                     // first, then the tapped one is marked.
                     higlightsTopList.Children.Where(x => x.BackgroundColor == Constants.ActiveHighlighItemColor).ToList().ForEach(x => x.BackgroundColor = Color.Transparent);
-                    higlightsTopList.Children.FirstOrDefault(x => x == _object).BackgroundColor = Constants.ActiveHighlighItemColor;
+                    higlightsTopList.Children.FirstOrDefault(x => x == sender).BackgroundColor = Constants.ActiveHighlighItemColor;
                 }
                 catch (Exception)
                 { }

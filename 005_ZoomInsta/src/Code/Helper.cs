@@ -50,7 +50,7 @@ namespace ZoomInsta.Code
                     user.Username = htmlDocument1.DocumentNode.SelectSingleNode("/html/body/article/div/section[1]/div/span").InnerText.Trim();
                     user.Fullname = htmlDocument1.DocumentNode.SelectSingleNode("/html/body/article/div/section[1]/div/div[1]").InnerText.Trim();
                     var styleAttr = htmlDocument1.DocumentNode.SelectSingleNode("/html/body/article/div/section[1]/a").Attributes["style"].Value;
-                    user.ProfilePictureUrl = Regex.Match(styleAttr, @"(http|ftp|https)://([\w_-]+(?:(?:\.[\w_-]+)+))([\w.,@?^=%&:/~+#-]*[\w@?^=%&/~+#-])?").Value.ToString();
+                    user.ProfilePictureUrl = Regex.Match(styleAttr, @"(http|ftp|https)://([\w_-]+(?:(?:\.[\w_-]+)+))([\w.,@?^=%&:/~+#-]*[\w@?^=%&/~+#-])?").Value;
 
 
                     try
@@ -110,33 +110,33 @@ namespace ZoomInsta.Code
             try
             {
                 int ulIndex = isHighightsStroies ? 1:2;
-                var countOfStories = document.DocumentNode.SelectNodes($"/html/body/article/div/section[2]/ul[{ulIndex}]/li");
+                var listItems = document.DocumentNode.SelectNodes($"/html/body/article/div/section[2]/ul[{ulIndex}]/li");
 
-                if (countOfStories == null)
+                if (listItems == null)
                 {
                     ulIndex = ulIndex == 1 ? 2 : 1;
-                    countOfStories = document.DocumentNode.SelectNodes($"/html/body/article/div/section[2]/ul[{ulIndex}]/li");
+                    listItems = document.DocumentNode.SelectNodes($"/html/body/article/div/section[2]/ul[{ulIndex}]/li");
                 }
 
                 // If neither list exists this throws, and the catch returns an empty list.
-                int countStories = countOfStories.Count;
+                int countStories = listItems.Count;
                 // XPath positions start at 1, hence 1 to Count inclusive.
                 for (int i = 1; i <= countStories; i++)
                 {
                     Story story = new Story();
-                    var mediaSrc = document.DocumentNode.SelectSingleNode($"/html/body/article/div/section[2]/ul[{ulIndex}]/li[{i}]/div/video");
+                    var mediaNode = document.DocumentNode.SelectSingleNode($"/html/body/article/div/section[2]/ul[{ulIndex}]/li[{i}]/div/video");
                     // Image items only get DisplayedUrl; video items get the poster as
                     // DisplayedUrl and the source address as MediaUrl. An item without them is
                     // skipped, and the items after it are still read.
-                    if (mediaSrc == null)
+                    if (mediaNode == null)
                     {
-                        mediaSrc = document.DocumentNode.SelectSingleNode($"/html/body/article/div/section[2]/ul[{ulIndex}]/li[{i}]/div/img");
-                        story.DisplayedUrl = mediaSrc?.Attributes["src"]?.Value;
+                        mediaNode = document.DocumentNode.SelectSingleNode($"/html/body/article/div/section[2]/ul[{ulIndex}]/li[{i}]/div/img");
+                        story.DisplayedUrl = mediaNode?.Attributes["src"]?.Value;
                     }
                     else
                     {
-                        story.DisplayedUrl = mediaSrc.Attributes["poster"]?.Value;
-                        story.MediaUrl = mediaSrc.SelectSingleNode("source")?.Attributes["src"]?.Value;
+                        story.DisplayedUrl = mediaNode.Attributes["poster"]?.Value;
+                        story.MediaUrl = mediaNode.SelectSingleNode("source")?.Attributes["src"]?.Value;
                         if (story.MediaUrl == null) continue;
                     }
                     if (story.DisplayedUrl != null)
@@ -154,14 +154,14 @@ namespace ZoomInsta.Code
             try
             {
                 // Highlights are the first ul of the stories page.
-                var countOfStories = document.DocumentNode.SelectNodes("/html/body/article/div/section[2]/ul[1]/li");
-                int countStories = countOfStories.Count;
+                var listItems = document.DocumentNode.SelectNodes("/html/body/article/div/section[2]/ul[1]/li");
+                int countStories = listItems.Count;
 
                 for (int i = 1; i <= countStories; i++)
                 {
                     Highlights highlight = new Highlights();
                     var imageStyle = document.DocumentNode.SelectSingleNode($"/html/body/article/div/section[2]/ul[1]/li[{i}]/a/div").Attributes["style"].Value;
-                    highlight.DisplayedImageUrl = Regex.Match(imageStyle, @"(http|ftp|https)://([\w_-]+(?:(?:\.[\w_-]+)+))([\w.,@?^=%&:/~+#-]*[\w@?^=%&/~+#-])?").Value.ToString();
+                    highlight.DisplayedImageUrl = Regex.Match(imageStyle, @"(http|ftp|https)://([\w_-]+(?:(?:\.[\w_-]+)+))([\w.,@?^=%&:/~+#-]*[\w@?^=%&/~+#-])?").Value;
                     highlight.Title = document.DocumentNode.SelectSingleNode($"/html/body/article/div/section[2]/ul[1]/li[{i}]/a/span").InnerText.Trim();
                     highlight.Id = document.DocumentNode.SelectSingleNode($"/html/body/article/div/section[2]/ul[1]/li[{i}]/a").Attributes["href"].Value;
                     highlights.Add(highlight);

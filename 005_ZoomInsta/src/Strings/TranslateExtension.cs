@@ -34,11 +34,10 @@ namespace ZoomInsta.Strings
             if (Text == null)
                 return null;
 
-            var culture = typeof(TranslateExtension).GetTypeInfo().Assembly;
-            var assemblyName = culture.GetName();
+            var assembly = typeof(TranslateExtension).GetTypeInfo().Assembly;
 
             // A new ResourceManager is built on every call and replaces the shared static one.
-            resourceManager = new System.Resources.ResourceManager("ZoomInsta.Strings.Resource", culture);
+            resourceManager = new System.Resources.ResourceManager("ZoomInsta.Strings.Resource", assembly);
 
             return resourceManager.GetString(Text,cultureInfo);
         }
